@@ -33,7 +33,7 @@ namespace UnityEngine
 
 	public enum FilterMode
 	{
-		Point, Bilinear, Trilinear
+		Trilinear
 	}
 
 	public class GameObject
@@ -86,13 +86,11 @@ namespace UnityEngine
 	{
 	}
 
+	// Nothing is laid out, so a parent changes nothing.
 	public class Transform : Component
 	{
-		public Transform parent;
-
 		public void SetParent(Transform parent)
 		{
-			this.parent = parent;
 		}
 	}
 
