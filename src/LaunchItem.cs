@@ -12,7 +12,7 @@ public class LaunchItem : MonoBehaviour
 
 	private void Awake()
 	{
-		this.image = base.gameObject.AddComponent<RawImage>();
+		this.image = this.gameObject.AddComponent<RawImage>();
 	}
 
 	public void SetImage(int width, int height, string activeImageName, string deactiveImageName)

@@ -82,7 +82,7 @@ public class LauncherMain : MonoBehaviour
 		for (int j = 0; j < this.itemNum; j++)
 		{
 			GameObject gameObject = new GameObject("Item" + (j + 1));
-			gameObject.transform.SetParent(base.transform);
+			gameObject.transform.SetParent(this.transform);
 			RectTransform rectTransform = gameObject.AddComponent<RectTransform>();
 			// Tiles fill rows left to right from the top; with 3 columns and 2 rows, tile 4 spans
 			// x 1/3..2/3 and y 0..0.5.
