@@ -81,22 +81,22 @@ public class LauncherMain : MonoBehaviour
 		}, StringSplitOptions.RemoveEmptyEntries);
 		for (int j = 0; j < this.itemNum; j++)
 		{
-			GameObject gameObject = new GameObject("Item" + (j + 1));
-			gameObject.transform.SetParent(this.transform);
-			RectTransform rectTransform = gameObject.AddComponent<RectTransform>();
+			GameObject itemObject = new GameObject("Item" + (j + 1));
+			itemObject.transform.SetParent(this.transform);
+			RectTransform rectTransform = itemObject.AddComponent<RectTransform>();
 			// Tiles fill rows left to right from the top; with 3 columns and 2 rows, tile 4 spans
 			// x 1/3..2/3 and y 0..0.5.
 			rectTransform.anchorMin = new Vector2(1f / this.itemXNum * (j % this.itemXNum), 1f - 1f / this.itemYNum * (j / this.itemXNum + 1));
 			rectTransform.anchorMax = new Vector2(1f / this.itemXNum * (j % this.itemXNum + 1), 1f - 1f / this.itemYNum * (j / this.itemXNum));
 			rectTransform.anchoredPosition = Vector2.zero;
 			rectTransform.sizeDelta = Vector2.zero;
-			this.launchItems[j] = gameObject.AddComponent<LaunchItem>();
+			this.launchItems[j] = itemObject.AddComponent<LaunchItem>();
 			// EXE_PATH, ACTIVE_IMAGE and DEACTIVE_IMAGE need at least ITEM_X_NUM*ITEM_Y_NUM
 			// entries each, or indexing throws.
 			this.launchItems[j].SetImage(Screen.width / this.itemXNum, Screen.height / this.itemYNum, activeImages[j], deactiveImages[j]);
 			// Copies the loop index so each listener keeps its own tile number.
 			int no = j;
-			EventTrigger eventTrigger = gameObject.AddComponent<EventTrigger>();
+			EventTrigger eventTrigger = itemObject.AddComponent<EventTrigger>();
 			eventTrigger.triggers = new List<EventTrigger.Entry>();
 			EventTrigger.Entry entry = new EventTrigger.Entry();
 			entry.eventID = EventTriggerType.PointerEnter;
