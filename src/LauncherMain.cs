@@ -175,11 +175,11 @@ public class LauncherMain : MonoBehaviour
 	{
 		// Paths are relative to the folder holding the launcher's data folder; a missing file does
 		// nothing and the launcher stays open.
-		string text = Application.dataPath + "/../" + this.exePath[index];
-		Debug.Log(text);
-		if (File.Exists(text))
+		string path = Application.dataPath + "/../" + this.exePath[index];
+		Debug.Log(path);
+		if (File.Exists(path))
 		{
-			Process.Start(text);
+			Process.Start(path);
 			Application.Quit();
 		}
 	}
