@@ -31,9 +31,9 @@ public class LaunchItem : MonoBehaviour
 		this.image.texture = this.deactiveImage;
 	}
 
-	public void SetSelect(bool flag)
+	public void SetSelect(bool selected)
 	{
-		if (flag)
+		if (selected)
 		{
 			this.image.texture = this.activeImage;
 		}
